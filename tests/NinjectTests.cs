@@ -47,5 +47,21 @@ namespace NoMvvm.Tests
 
             Assert.Throws<Exception>(() => adapter.GetViewModel("Main"));
         }
+
+        [Fact]
+        public void WithoutEntryAssemblySearchesTheCaller()
+        {
+            var entry = Assembly.GetEntryAssembly();
+            Assembly.SetEntryAssembly(null);
+            try
+            {
+                Assert.IsType<MainView>(new Runtime().SetupNinject().Adapter.GetView("Main"));
+                Assert.IsType<MainView>(new Runtime().SetupNinject(new StandardKernel()).Adapter.GetView("Main"));
+            }
+            finally
+            {
+                Assembly.SetEntryAssembly(entry);
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Ninject;
 using Ninject.Modules;
 using Ninject.Parameters;
@@ -28,11 +29,12 @@ namespace NoMvvm.Ninject
         /// <example>
         /// new Runtime().SetupNinject();
         /// </example>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Runtime SetupNinject(this Runtime runtime)
         {
             // Without assemblies, the adapter searches the namespaces of the entry assembly, or of
-            // the calling assembly when there is no entry assembly.
-            return runtime.SetupContainer(new Adapter(new StandardKernel()));
+            // the assembly that calls this method when there is no entry assembly.
+            return runtime.SetupContainer(new Adapter(new StandardKernel(), Assembly.GetEntryAssembly() ?? Assembly.GetCallingAssembly()));
         }
 
         /// <summary>
@@ -41,11 +43,12 @@ namespace NoMvvm.Ninject
         /// <example>
         /// new Runtime().SetupNinject(new StandardKernel(new NmModule()));
         /// </example>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Runtime SetupNinject(this Runtime runtime, IKernel kernel)
         {
             // A call with only a kernel binds here rather than to the params overload, because C#
             // prefers a normal-form match over an expanded params form.
-            return runtime.SetupContainer(new Adapter(kernel));
+            return runtime.SetupContainer(new Adapter(kernel, Assembly.GetEntryAssembly() ?? Assembly.GetCallingAssembly()));
         }
 
         /// <summary>
