@@ -1,5 +1,5 @@
 // Stand-in for the TinyIoC container, which no package source here serves: only the members that
-// NoMvvm.TinyIoC and its callers use. Its enums stand in 001_NoMvvmTinyIoC/src/TinyIoCEnums.cs.
+// NoMvvm.TinyIoC and its callers use. Its enums stand in NoMvvm.TinyIoC/src/TinyIoCEnums.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
