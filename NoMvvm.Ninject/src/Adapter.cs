@@ -62,8 +62,7 @@ namespace NoMvvm.Ninject
 
         public object GetViewFor(object viewModel)
         {
-            Type viewModelType = ((dynamic)viewModel).GetType();
-            string viewName = viewModelType.Name;
+            string viewName = viewModel.GetType().Name;
             // Ordinal matching keeps the check culture-independent. For example, "OrderViewModel"
             // becomes "OrderView", while a type name not ending in "Model" is looked up unchanged.
             if (viewName.EndsWith("Model", StringComparison.Ordinal))
