@@ -9,11 +9,11 @@ namespace NoMvvm.Ninject
 {
     public sealed class Adapter : IAdapter
     {
-        private readonly global::Ninject.IKernel _kernel;
+        private readonly IKernel _kernel;
 
         private string[] _namespaces;
 
-        public Adapter(global::Ninject.IKernel kernel)
+        public Adapter(IKernel kernel)
         {
             _kernel = kernel;
 
@@ -23,7 +23,7 @@ namespace NoMvvm.Ninject
             ReflectNamespaces(assembly);
         }
 
-        public Adapter(global::Ninject.IKernel kernel, params Assembly[] assemblies)
+        public Adapter(IKernel kernel, params Assembly[] assemblies)
         {
             _kernel = kernel;
 
